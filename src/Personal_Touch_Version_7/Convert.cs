@@ -626,7 +626,7 @@ using System.Data.SqlServerCe;
 				
 				strNum = validate.FloatNumber(txtDue.Text);
 				strNumTot = validate.FloatNumber(txtBalance.Text);
-				strDie = validate.DateStr(cmbDays.Text);
+				strDie = validate.DateStr(cmbDays.Text) | cmbDays.Items.Contains(cmbDays.Text);
 				
 				validate = null;
 				
@@ -674,10 +674,10 @@ using System.Data.SqlServerCe;
 					{
 						strDte1 = txtDate1.Text.ToString().Trim();
 					}
-					if (txtDate2.Visible)
-					{
-						strDte2 = txtDate2.Text.ToString().Trim();
-					}
+				}
+				if (txtDate2.Visible)
+				{
+					strDte2 = txtDate2.Text.ToString().Trim();
 				}
 								
 				if (blnValid == true)

@@ -436,7 +436,7 @@ namespace Personal_Touch
 				
 				foreach(DataRow TotalRow in ExpenseTable.Rows)
 				{
-					lWkTtl = lWkTtl + Convert.ToDouble( TotalRow["Amt_Due"] );
+					lWkTtl = lWkTtl + Convert.ToDouble( TotalRow[2] );
 				}
 
 				txtTotal.Text = lWkTtl.ToString("C");
@@ -480,7 +480,7 @@ namespace Personal_Touch
 				
 			foreach(DataRow TotalRow in ExpenseTable.Rows)
 			{
-				lWkTtl = lWkTtl + Convert.ToDouble( TotalRow["Amt_Due"] );
+				lWkTtl = lWkTtl + Convert.ToDouble( TotalRow[2] );
 			}
 
 			txtTotal.Text = lWkTtl.ToString("C");
@@ -677,9 +677,9 @@ namespace Personal_Touch
 						{
 							m_ID = Convert.ToInt32( Current["ID"] );
 							m_Debt = Convert.ToString( Current["Debt"] );
-							m_Amt = Convert.ToString( Current["Amt_Due"]);
+							m_Amt = Convert.ToString( Current[2]);
 							m_Bal = Convert.ToString( Current["Balance"]);
-							m_Not = Convert.ToString( Current["Note"]);
+							m_Not = Convert.ToString( Current[3]);
 							m_Dte1 = Convert.ToString( Current["DueDate1"]);
 							m_Dte2 = Convert.ToString( Current["DueDate2"]);
 							m_FinType = Convert.ToString( Current["FinanceType"]);
