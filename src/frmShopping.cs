@@ -551,6 +551,7 @@ namespace Personal_Touch
 			if(blnCheckOn==false)
 			{
 				this.listView1.Items.Clear();
+				this.ShopArray.Clear();
 			}
 		}
 
@@ -581,6 +582,7 @@ namespace Personal_Touch
 						ListViewItem item1=new ListViewItem(strDisplay);
 						listView1.Items.Add(item1);					
 						
+						this.ShopArray.Add(dr["ID"]);
 						intChecked	= System.Convert.ToInt32(dr["Purchased"]);
 
 						if (intChecked==1)
@@ -591,7 +593,6 @@ namespace Personal_Touch
 						{
 							listView1.Items[k].Checked=false;
 						}
-						this.ShopArray.Add(dr["ID"]);
 						k++;
 					}
 				}
@@ -609,6 +610,7 @@ namespace Personal_Touch
 						ListViewItem item1=new ListViewItem(strDisplay);
 						listView1.Items.Add(item1);	
 						
+						this.ShopArray.Add(dr["ID"]);
 						intChecked	= System.Convert.ToInt32(dr["Purchased"]);
 
 						if (intChecked==1)
@@ -619,7 +621,6 @@ namespace Personal_Touch
 						{
 							listView1.Items[k].Checked=false;
 						}
-						this.ShopArray.Add(dr["ID"]);
 						k++;
 					}
 				}
@@ -742,7 +743,6 @@ namespace Personal_Touch
 		private void listView1_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
 		{
 			int intValue = e.Index;
-			this.strCategoryID=intValue.ToString();
 			this.blnCheckOn=true;
 
 			if(e.CurrentValue==CheckState.Unchecked)
