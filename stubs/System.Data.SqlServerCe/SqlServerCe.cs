@@ -13,7 +13,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-	public class SqlCeConnection : IDisposable
+	public class SqlCeConnection
 	{
 		private string m_File;
 		internal SqliteConnection Inner;
@@ -44,11 +44,6 @@ namespace System.Data.SqlServerCe
 			{
 				Inner.Close();
 			}
-		}
-
-		public void Dispose()
-		{
-			Close();
 		}
 
 		public SqlCeCommand CreateCommand()
@@ -130,7 +125,7 @@ namespace System.Data.SqlServerCe
 		}
 	}
 
-	public class SqlCeCommand : IDisposable
+	public class SqlCeCommand
 	{
 		public SqlCeConnection Connection;
 		public string CommandText;
@@ -176,7 +171,7 @@ namespace System.Data.SqlServerCe
 		}
 	}
 
-	public class SqlCeDataReader : IDisposable
+	public class SqlCeDataReader
 	{
 		private DbDataReader m_Reader;
 
