@@ -520,6 +520,7 @@ namespace Personal_Touch
 							case "Yes":
 								RecVal = clsData.RowVal;
 								moveToRow(RecVal);
+								txtSearch.Focus();
 								break;				
 							default:
 								break;

@@ -64,8 +64,10 @@ namespace PersonalTouch.Tests
 			Ui.Click(form, "btnSave");
 			Assert.Equal(new[] { "Alpha Mail/al/", "Zeta Bank/zed/savings" }, Listed());
 
+			Ui.Get<TextBox>(passwords, "txtSearch").Focus();
 			Ui.Type(passwords, "txtSearch", "Ze");
 			Assert.Equal(1, Ui.Get<DataGrid>(passwords, "dataGrid1").CurrentRowIndex);
+			Assert.True(Ui.Get<TextBox>(passwords, "txtSearch").Focused);
 			Ui.Click(passwords, "menuItem11");
 			ListBox details = Ui.Get<ListBox>(passwords, "lstDetails");
 			Assert.Contains("Description:    savings", details.Items.Cast<string>());
