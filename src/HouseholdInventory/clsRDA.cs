@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.SqlServerCe;
 using HouseholdInventory;
 
@@ -38,14 +39,14 @@ namespace Personal_Touch
                     clsData.CreateDB();
                 }
 
-                string premier = "Provider=sqloledb; Data Source=dbserver.example;Initial Catalog=PTouch; User Id=appuser;Password=<password>";
+                string premier = "Provider=sqloledb; Data Source=dbserver.example;Initial Catalog=PTouch; User Id=" + ConfigurationManager.AppSettings["PublisherLogin"] + ";Password=" + ConfigurationManager.AppSettings["PublisherPassword"];
 
                 SqlCeRemoteDataAccess rda = null;
                 rda = new SqlCeRemoteDataAccess();
                 rda.InternetLogin = "";
                 rda.InternetPassword = "";
-                rda.InternetUrl = "http://dbserver.example/PTouch/scesa20.dll";
-                rda.LocalConnectionString = "Provider=Microsoft.SQLSERVER.OLEDB.CE.2.0;Data Source=\\\\PTouch.sdf";
+                rda.InternetUrl = "https://dbserver.example/PTouch/scesa20.dll";
+                rda.LocalConnectionString = "Provider=Microsoft.SQLSERVER.OLEDB.CE.2.0;Data Source=PTouch.sdf";
                 rda.Pull("tblExpense", "Select * from tblExpense", premier, RdaTrackOption.TrackingOn, "ErrorTable");
 
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.SqlServerCe;
 using System.Data.Common;
 using HouseholdInventory;
@@ -43,11 +44,11 @@ namespace Personal_Touch
                 repl = new SqlCeReplication();
 
                 //For IIS Access
-                repl.InternetUrl = "http://dbserver.example/PTouch/scesa20.dll";
+                repl.InternetUrl = "https://dbserver.example/PTouch/scesa20.dll";
                 repl.Publisher = "dbserver.example";
                 repl.PublisherDatabase = "PTouch";
-                repl.PublisherLogin = "appuser";
-                repl.PublisherPassword = "<password>";
+                repl.PublisherLogin = ConfigurationManager.AppSettings["PublisherLogin"];
+                repl.PublisherPassword = ConfigurationManager.AppSettings["PublisherPassword"];
 
                 repl.Publication = "PTouch_Publication";
                 repl.SubscriberConnectionString = "Provider=Microsoft.SQLSERVER.OLEDB.CE.2.0;Data Source=PTouch.sdf";
@@ -59,7 +60,14 @@ namespace Personal_Touch
                 }
                 else
                 {
-                    repl.AddSubscription(AddOption.ExistingDatabase);
+                    try
+                    {
+                        repl.AddSubscription(AddOption.ExistingDatabase);
+                    }
+                    catch (SqlCeException)
+                    {
+                        //The database has its subscription from an earlier synchronization.
+                    }
                 }
 
                 repl.Synchronize();
@@ -69,6 +77,13 @@ namespace Personal_Touch
                 clsErrors clsError = new clsErrors();
                 clsError.ErrorTrace(x.Message);
                 clsError = null;
+            }
+            finally
+            {
+                if (repl != null)
+                {
+                    repl.Dispose();
+                }
             }
         }
     }

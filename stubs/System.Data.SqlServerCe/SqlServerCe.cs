@@ -214,6 +214,13 @@ namespace System.Data.SqlServerCe
 		}
 	}
 
+	public class SqlCeException : Exception
+	{
+		public SqlCeException(string message) : base(message)
+		{
+		}
+	}
+
 	public enum AddOption
 	{
 		ExistingDatabase,
@@ -275,6 +282,7 @@ namespace System.Data.SqlServerCe
 		public string SubscriberConnectionString;
 		public string Subscriber;
 
+		//The subscription is kept in the subscriber's database, which takes only one.
 		public void AddSubscription(AddOption option)
 		{
 			Server.Open(PublisherDatabase, SubscriberConnectionString).Close();
@@ -282,6 +290,24 @@ namespace System.Data.SqlServerCe
 			{
 				new SqlCeEngine(SubscriberConnectionString).CreateDatabase();
 			}
+			SqlCeConnection local = new SqlCeConnection(SubscriberConnectionString);
+			local.Open();
+			try
+			{
+				Server.Run(local.Inner, "CREATE TABLE __sysSubscription (Publication NText)");
+			}
+			catch (SqliteException)
+			{
+				throw new SqlCeException("A subscription already exists in the database.");
+			}
+			finally
+			{
+				local.Close();
+			}
+		}
+
+		public void Dispose()
+		{
 		}
 
 		//Creates in the subscriber each of the publisher's tables that it lacks, then copies the

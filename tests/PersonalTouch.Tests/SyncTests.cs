@@ -57,10 +57,15 @@ namespace PersonalTouch.Tests
 			Ui.Click(expenses, "radioPayments");
 			Assert.Equal("$350.00", Ui.Get<System.Windows.Forms.TextBox>(expenses, "txtTotal").Text);
 
+			Ui.Execute("INSERT INTO tblExpense (ID, Debt) VALUES (51, 'Server Water')", Server);
+			Ui.Click(sync, "btnSynchronize");
+			Assert.Equal(2, ui.Messages.Count);
+			Assert.Equal(new[] { "Local Phone", "Server Rent", "Server Water" }, Debts());
+
 			Ui.Execute("DELETE FROM tblExpense WHERE ID = 50", Server);
 			Ui.Click(sync, "btnPull");
 			Assert.Equal(2, ui.Messages.Count);
-			Assert.Equal(new[] { "Local Phone" }, Debts());
+			Assert.Equal(new[] { "Local Phone", "Server Water" }, Debts());
 			Ui.Click(sync, "btnClose");
 			Assert.False(sync.Visible);
 		}
