@@ -578,7 +578,7 @@ namespace Personal_Touch
 		//Searches through a datatable for a keyword or string in the Provider column and stores the ID of the match found
 		public void SeekItem(DataTable dtTable, string strFind)
 		{
-			strFind = "Provider Like '" + strFind + "%'";
+			strFind = "Provider Like '" + strFind.Replace("'", "''") + "%'";
 
 			DataRow[] drMatch = dtTable.Select(strFind);
 
@@ -603,7 +603,7 @@ namespace Personal_Touch
 			objConn.Open();
 
 			SqlCeCommand objCmd = objConn.CreateCommand();
-			objCmd.CommandText = "SELECT E.ID, E.Debt, B.AmountDue As Amt_Due, E.Note, B.Balance, D.DueDate1, D.DueDate2, E.FinanceType, E.ScheduleType FROM tblExpense E LEFT OUTER JOIN tblDates D ON E.ID = D.ID LEFT OUTER JOIN tblBalance B ON E.ID = B.ID Where E.FinanceType Like 'Payments' ORDER BY E.Debt";
+			objCmd.CommandText = "SELECT E.ID, E.Debt, B.AmountDue As Amt_Due, E.Note, B.Balance, D.DueDate1, D.DueDate2, E.FinanceType, E.ScheduleType FROM tblExpense E LEFT OUTER JOIN tblDates D ON E.ID = D.ID LEFT OUTER JOIN tblBalance B ON E.ID = B.ID Where E.FinanceType Like 'Payment' ORDER BY E.Debt";
 	
 			SqlCeDataAdapter Adapter = new SqlCeDataAdapter();
 			DataSet dataset = new DataSet();
@@ -641,7 +641,7 @@ namespace Personal_Touch
 				objCmd.Parameters.Add(new SqlCeParameter("p1", System.Data.SqlDbType.NText));
 				objCmd.Parameters["p1"].Value = FinanceType;
 			}
-			else if(FinanceType == "Personal" && ScheduleType == "" || FinanceType == "Business" && ScheduleType == "")
+			else
 			{
 				objCmd.CommandText = "SELECT E.ID, E.Debt, B.AmountDue As Amt_Paid, E.Note As Paid_To, B.Balance, D.DueDate1, D.DueDate2, E.FinanceType, E.ScheduleType FROM tblExpense E LEFT OUTER JOIN tblDates D ON E.ID = D.ID LEFT OUTER JOIN tblBalance B ON E.ID = B.ID Where E.FinanceType Like ? ORDER BY E.Debt";
 				objCmd.Parameters.Add(new SqlCeParameter("p1", System.Data.SqlDbType.NText));
@@ -1086,7 +1086,8 @@ namespace Personal_Touch
 				clsError.ErrorTrace(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
 				clsError = null;
 
-				return false;
+				//Unknown: update rather than add a second row for the section.
+				return true;
 			}
 			finally
 			{
@@ -1226,7 +1227,7 @@ namespace Personal_Touch
 			catch(Exception ex)
 			{
 				m_Option = "";
-				m_Schedule = ex.ToString();
+				m_Schedule = "";
 			}
 			finally
 			{

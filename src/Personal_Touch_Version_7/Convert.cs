@@ -68,6 +68,10 @@ using System.Data.SqlServerCe;
 		public static frmAddEditSingleton GetInstance(string OperationType)
 		{
 			m_OperationType = OperationType;
+			if (OperationType == "Add")
+			{
+				m_ID = 0;
+			}
 			if (uniqueInstance == null)
 			{
 				uniqueInstance = new frmAddEditSingleton();
@@ -616,16 +620,16 @@ using System.Data.SqlServerCe;
 			
 			try
 			{
-				decimal.Parse(txtDue.Text);
-				decimal.Parse(txtBalance.Text);
+				decimal.Parse(txtDue.Text == "" ? "0" : txtDue.Text);
+				decimal.Parse(txtBalance.Text == "" ? "0" : txtBalance.Text);
 				
 				Validate validate = new Validate();
 				bool strNum = false;
 				bool strNumTot = false;
 				bool strDie = false;
 				
-				strNum = validate.FloatNumber(txtDue.Text);
-				strNumTot = validate.FloatNumber(txtBalance.Text);
+				strNum = txtDue.Text == "" | validate.FloatNumber(txtDue.Text);
+				strNumTot = txtBalance.Text == "" | validate.FloatNumber(txtBalance.Text);
 				strDie = validate.DateStr(cmbDays.Text) | cmbDays.Items.Contains(cmbDays.Text);
 				
 				validate = null;
@@ -738,6 +742,7 @@ using System.Data.SqlServerCe;
 								clsData.DueDate2 = strDte2;
 							}
 							clsData.SaveData("Expense", m_OperationType);
+							m_OperationType = "";
 							txtExpenseName.Text = "";
 							txtNote.Text = "";
 							txtDue.Text = "";
@@ -795,15 +800,14 @@ using System.Data.SqlServerCe;
 					err.ErrorTrace(ex.Message);	
 					err = null;
 				}
-				finally
-				{
-					m_OperationType = "";
-				}
 			}
 			}
 			catch (System.Exception ex)
 			{
-				Err = ex.Message;
+				if (Err == "")
+				{
+					Err = ex.GetType().Name;
+				}
 				HouseholdInventory.clsErrors err = new HouseholdInventory.clsErrors();
 				switch (Err) 
 				{
@@ -892,8 +896,11 @@ using System.Data.SqlServerCe;
 				} 
 				else 
 				{
-				btnSave.Text = "Save";
-				this.Text = "Add Expense";
+				if (m_OperationType != "Edit")
+				{
+					btnSave.Text = "Save";
+					this.Text = "Add Expense";
+				}
 				if (blnSave) 
 				{
 					ResetFields();

@@ -105,8 +105,14 @@ namespace PersonalTouch.Tests
 			Ui.Click(form, "btnSave");
 			Assert.Equal("$42.00", Ui.Get<TextBox>(expenses, "txtTotal").Text);
 
+			// Delete Item on the form of a new expense deletes nothing, not the expense edited before.
+			Ui.Click(expenses, "menuItem4");
+			Ui.Click(form, "menuItem8");
+			Assert.Equal(1, Ui.Query("SELECT * FROM tblExpense").Rows.Count);
+
 			Ui.Click(expenses, "menuItem5");
-			Assert.Equal("Are You Sure You Want To Delete The Current Item?", ui.Messages.Single());
+			Assert.Equal(2, ui.Messages.Count);
+			Assert.Equal("Are You Sure You Want To Delete The Current Item?", ui.Messages.Last());
 			Assert.Empty(Listed(expenses));
 			Assert.Equal(0, Ui.Query("SELECT * FROM tblExpense").Rows.Count);
 			Assert.Equal(0, Ui.Query("SELECT * FROM tblBalance").Rows.Count);
@@ -130,13 +136,28 @@ namespace PersonalTouch.Tests
 		}
 
 		[Fact]
-		public void AnAmountThatIsNotANumberIsRefused()
+		public void AWrongEntryIsRefusedWithItsMessageAndCanBeCorrected()
 		{
 			Ui.Start("radioExpense");
 			Add("Payment", "Monthly", "Rent", "flat", "lots");
-			Assert.Single(ui.Messages);
-			Assert.True(Ui.Open<frmAddEditSingleton>().Visible);
+			Assert.Equal("You have entered an invalid dollar amount.", ui.Messages.Single());
+			frmAddEditSingleton form = Ui.Open<frmAddEditSingleton>();
+			Assert.True(form.Visible);
 			Assert.Equal(0, Ui.Query("SELECT * FROM tblExpense").Rows.Count);
+
+			// A blank amount is saved as 0.00; after an empty name, the same form saves the corrected expense.
+			Add("Payment", "Monthly", "Gym", "club", "");
+			Add("Payment", "Monthly", "", "flat", "250");
+			Assert.Equal("Please enter a Provider Name for your password.", ui.Messages.Last());
+			Ui.Click(form, "radioPayment");
+			Ui.Get<ComboBox>(form, "cmbSchedule").SelectedItem = "Monthly";
+			Ui.Type(form, "txtExpenseName", "Rent");
+			Ui.Type(form, "txtDue", "250");
+			Ui.Click(form, "btnSave");
+			Assert.Equal(2, ui.Messages.Count);
+			Assert.False(form.Visible);
+			Assert.Equal(new[] { "1 Gym 0.00 1000", "2 Rent 250 0.00" }, Ui.Query("SELECT E.ID, E.Debt, B.AmountDue, B.Balance FROM tblExpense E JOIN tblBalance B ON E.ID = B.ID ORDER BY E.ID")
+				.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2] + " " + r[3]));
 		}
 
 		[Fact]

@@ -52,8 +52,8 @@ namespace PersonalTouch.Tests
 
 			Add("Zeta Bank", "zed");
 			Assert.True(passwords.Visible);
-			Add("Alpha Mail", "al");
-			Assert.Equal(new[] { "Alpha Mail/al/", "Zeta Bank/zed/" }, Listed());
+			Add("Al's Mail", "al");
+			Assert.Equal(new[] { "Al's Mail/al/", "Zeta Bank/zed/" }, Listed());
 			Assert.Equal("12345678901234567890", Ui.Query("SELECT Account FROM tblPassword").Rows[0]["Account"]);
 			Assert.Equal(7, Ui.Get<DataGrid>(passwords, "dataGrid1").TableStyles[0].GridColumnStyles.Count);
 
@@ -62,8 +62,12 @@ namespace PersonalTouch.Tests
 			Assert.Equal("Zeta Bank", Ui.Get<TextBox>(form, "txtProvider").Text);
 			Ui.Type(form, "txtDescription", "savings");
 			Ui.Click(form, "btnSave");
-			Assert.Equal(new[] { "Alpha Mail/al/", "Zeta Bank/zed/savings" }, Listed());
+			Assert.Equal(new[] { "Al's Mail/al/", "Zeta Bank/zed/savings" }, Listed());
 
+			int shown = ui.Messages.Count;
+			Ui.Type(passwords, "txtSearch", "Al'");
+			Assert.Equal(0, Ui.Get<DataGrid>(passwords, "dataGrid1").CurrentRowIndex);
+			Assert.Equal(shown, ui.Messages.Count);
 			Ui.Get<TextBox>(passwords, "txtSearch").Focus();
 			Ui.Type(passwords, "txtSearch", "Ze");
 			Assert.Equal(1, Ui.Get<DataGrid>(passwords, "dataGrid1").CurrentRowIndex);
@@ -76,7 +80,7 @@ namespace PersonalTouch.Tests
 
 			Ui.Get<DataGrid>(passwords, "dataGrid1").CurrentRowIndex = 0;
 			Ui.Click(passwords, "menuItem6");
-			Assert.Equal("Are You Sure You Want To Delete Alpha Mail?", ui.Messages.Last());
+			Assert.Equal("Are You Sure You Want To Delete Al's Mail?", ui.Messages.Last());
 			Assert.Equal(new[] { "Zeta Bank/zed/savings" }, Listed());
 		}
 
