@@ -60,6 +60,7 @@ namespace Personal_Touch
 		int							val=0;
 		int							intCurrID=0;
 		bool						blnCheckOn=false;
+		bool						blnLoading=false;
 
 		#endregion Member Variables
 
@@ -478,14 +479,21 @@ namespace Personal_Touch
 				{
 					strQuantity=cmbQuantity.Text;
 				}
+				if(cmbCategory.Text=="View All")
+				{
+					MessageBox.Show("Please select a Category other than 'View All'");
+					return;
+				}
+				int		intPurchased	= listView1.Items[intItem].Checked ? 1 : 0;
 				clsShop = ShoppingList.GetInstance();
-				clsShop.UpdateShopping(cmbSize.Text, strQuantity, foodgroup(cmbItem.Text), cmbItem.Text, txtDescr.Text, val, GetCategoryID(this.cmbCategory.Text), intCurrID);
+				clsShop.UpdateShopping(cmbSize.Text, strQuantity, foodgroup(cmbItem.Text), cmbItem.Text, txtDescr.Text, intPurchased, GetCategoryID(this.cmbCategory.Text), intCurrID);
 				
 				// DELETE OLD VERSION AND INSERT NEW ONE 
 				this.listView1.Items.RemoveAt(intItem);
 				string strSave="";
 				strSave = cmbItem.Text+"   "+cmbSize.Text+"   "+strQuantity+"   "+txtDescr.Text;
 				System.Windows.Forms.ListViewItem item1=new System.Windows.Forms.ListViewItem(strSave);
+				item1.Checked=intPurchased==1;
 				listView1.Items.Insert(intItem,item1);
 				listView1.Items[intItem].Selected=true;
 			}
@@ -559,6 +567,7 @@ namespace Personal_Touch
 		{
 			try
 			{
+				blnLoading=true;
 				DataSet			CatSet;
 
 				DataTable		CategoryListing;
@@ -634,6 +643,10 @@ namespace Personal_Touch
 				clsError.ErrorTrace(e.InnerException != null ? e.InnerException.Message : e.Message);
 				clsError = null;
 				return;
+			}
+			finally
+			{
+				blnLoading=false;
 			}
 		}
 
@@ -742,6 +755,10 @@ namespace Personal_Touch
 
 		private void listView1_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
 		{
+			if(blnLoading==true)
+			{
+				return;
+			}
 			int intValue = e.Index;
 			this.blnCheckOn=true;
 

@@ -83,6 +83,7 @@ namespace PersonalTouch.Tests
 			Ui.Start("radioShoppingList");
 			shopping = Ui.Open<frmShoppingSingleton>();
 			Assert.Equal(new[] { "Cheese", "Eggs+", "Milk", "Socks" }, Listed());
+			Assert.Equal("View All", Ui.Get<ComboBox>(shopping, "cmbCategory").Text);
 			Assert.Equal(new[] { "There Are Only 30 Days Left To The Evaluation Period." }, ui.Messages.Skip(1));
 		}
 
@@ -96,13 +97,19 @@ namespace PersonalTouch.Tests
 			Add("Clothing", "Socks", "3");
 			Add("Clothing", "Shirts", "1");
 			Choose("cmbCategory", "Food");
+			List.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("Milk ")).Checked = true;
+			Ui.Pump();
 			Choose("cmbItem", "Eggs");
 			Select("Eggs");
 			Choose("cmbSize", "12");
 			Ui.Click(shopping, "btnUpdate");
-			Assert.Equal("Eggs 12,Milk 2", string.Join(",", Ui.Query("SELECT MerchName, Size FROM tblShopList WHERE CategoryID = 2 ORDER BY MerchName").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1])));
+			Assert.Equal("Eggs 12,Milk+ 2", string.Join(",", Ui.Query("SELECT MerchName, Size, Purchased FROM tblShopList WHERE CategoryID = 2 ORDER BY MerchName").Rows.Cast<DataRow>().Select(r => r[0] + (Convert.ToInt32(r[2]) == 1 ? "+ " : " ") + r[1])));
 
 			Choose("cmbCategory", "View All");
+			Select("Socks");
+			Ui.Click(shopping, "btnUpdate");
+			Assert.Equal("Please select a Category other than 'View All'", ui.Messages.Last());
+			Assert.Equal(new[] { "Shirts", "Socks" }, Stored("WHERE CategoryID = 1"));
 			Select("Milk");
 			Ui.Click(shopping, "btnDelete");
 			Assert.Equal(new[] { "Eggs", "Shirts", "Socks" }, Listed());
