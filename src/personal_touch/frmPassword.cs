@@ -655,6 +655,7 @@ namespace Personal_Touch
 			private void menuItem11_Click(object sender, System.EventArgs e)
 			{
 				this.panel1.Visible = true;
+				lstDetails.Items.Clear();
 				LoadDetails();
 			}
 		#endregion

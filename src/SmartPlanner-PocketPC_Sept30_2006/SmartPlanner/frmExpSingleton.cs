@@ -781,6 +781,7 @@ namespace Personal_Touch
 		private void menuItem12_Click(object sender, System.EventArgs e)
 		{
 			panel1.Visible=true;
+			lstDetails.Items.Clear();
 			LoadDetails();
 		}
 
