@@ -785,9 +785,9 @@ namespace Personal_Touch
 		}
 
 		//utility
-		public void DeletePassword(int iHit)
+		public void DeletePassword(int ID)
 		{
-			m_ID = iHit;
+			m_ID = ID;
 
 			SqlCeConnection objConn = null;	
 			objConn = new SqlCeConnection("Data Source = PTouch.sdf");
@@ -1443,12 +1443,12 @@ namespace Personal_Touch
 			NumericDescr.Add("Pkg");
 			NumericDescr.Add("Size");
 
-			PupulateDefaultTables(Category, Merchandise, NumericSize, NumericDescr, foodgrp);
+			PopulateDefaultTables(Category, Merchandise, NumericSize, NumericDescr, foodgrp);
 			SetRegDefaults();
 		}
 
 		//Populated the default values into the tables 
-		private void PupulateDefaultTables(ArrayList Category, ArrayList Merchandise, ArrayList NumericSize, ArrayList NumericDescr, string[] foodgrp)
+		private void PopulateDefaultTables(ArrayList Category, ArrayList Merchandise, ArrayList NumericSize, ArrayList NumericDescr, string[] foodgrp)
 		{
 			SqlCeConnection objConn = null;	
 			objConn = new SqlCeConnection("Data Source = PTouch.sdf");

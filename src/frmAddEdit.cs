@@ -50,7 +50,7 @@ using System.Data.SqlServerCe;
 		private static string m_Debt;
 		private static string m_Amt;
 		private static string m_Bal;
-		private static string m_Not;
+		private static string m_Note;
 		private static string m_Dte1;
 		private static string m_Dte2;
 		private static string m_FinType;
@@ -331,13 +331,13 @@ using System.Data.SqlServerCe;
 			cmbDays.Items.Add("Sunday");
 		}
 
-		public static void EditItem(int ID, string Debt, string Amt, string Bal, string Not, string Dte1, string Dte2, string FinType, string Sched)
+		public static void EditItem(int ID, string Debt, string Amt, string Bal, string Note, string Dte1, string Dte2, string FinType, string Sched)
 		{
 			m_ID = ID;
 			m_Debt = Debt;
 			m_Amt = Amt;
 			m_Bal = Bal;
-			m_Not = Not;
+			m_Note = Note;
 			m_Dte1 = Dte1;
 			m_Dte2 = Dte2;
 			m_FinType = FinType;
@@ -624,24 +624,24 @@ using System.Data.SqlServerCe;
 				decimal.Parse(txtBalance.Text == "" ? "0" : txtBalance.Text);
 				
 				Validate validate = new Validate();
-				bool strNum = false;
-				bool strNumTot = false;
-				bool strDie = false;
+				bool blnDue = false;
+				bool blnBalance = false;
+				bool blnDay = false;
 				
-				strNum = txtDue.Text == "" | validate.FloatNumber(txtDue.Text);
-				strNumTot = txtBalance.Text == "" | validate.FloatNumber(txtBalance.Text);
-				strDie = validate.DateStr(cmbDays.Text) | cmbDays.Items.Contains(cmbDays.Text);
+				blnDue = txtDue.Text == "" | validate.FloatNumber(txtDue.Text);
+				blnBalance = txtBalance.Text == "" | validate.FloatNumber(txtBalance.Text);
+				blnDay = validate.DateStr(cmbDays.Text) | cmbDays.Items.Contains(cmbDays.Text);
 				
 				validate = null;
 				
-				if (strNum == false | strNumTot == false)
+				if (blnDue == false | blnBalance == false)
 				{
 					Err = "InvalidNumberException";
 					throw (new System.Exception());
 				} // don't remove this '|' will ckeck numinput when am date are wrong 
 				else
 				{
-					if (strDie == false & cmbDays.Visible == blnReturn) 
+					if (blnDay == false & cmbDays.Visible == blnReturn) 
 					{
 						Err = "InvalidDateException";
 						throw (new System.Exception());
@@ -855,7 +855,7 @@ using System.Data.SqlServerCe;
 					break;
 			}
 			txtExpenseName.Text = m_Debt;
-			txtNote.Text = m_Not;
+			txtNote.Text = m_Note;
 			txtDue.Text = m_Amt;
 			txtBalance.Text = m_Bal;
 			cmbSchedule.Text = m_Sched;

@@ -41,7 +41,7 @@ namespace Personal_Touch
 		private string m_Debt;
 		private string m_Amt;
 		private string m_Bal;
-		private string m_Not;
+		private string m_Note;
 		private string m_Dte1;
 		private string m_Dte2;
 		private string m_FinType;
@@ -55,7 +55,7 @@ namespace Personal_Touch
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Button button1;
 		private System.Windows.Forms.ListBox lstDetails;
-		private bool lbnRefresh=false;
+		private bool blnRefresh=false;
 		private System.Windows.Forms.MenuItem menuItem12;
 		private Form frmPass;
 		#endregion Variables
@@ -325,7 +325,7 @@ namespace Personal_Touch
 			f.Show();			
 			blnReload = true;
 			m_LoadFlag = false;
-			lbnRefresh = true;
+			blnRefresh = true;
 		}
 
 		private void menuItem3_Click(object sender, System.EventArgs e)
@@ -335,11 +335,11 @@ namespace Personal_Touch
 			GetEditItem();
 			if (!m_NoneAvailable)
 			{
-				frmAddEditSingleton.EditItem(m_ID, m_Debt, m_Amt, m_Bal, m_Not, m_Dte1, m_Dte2, m_FinType, m_Sched);
+				frmAddEditSingleton.EditItem(m_ID, m_Debt, m_Amt, m_Bal, m_Note, m_Dte1, m_Dte2, m_FinType, m_Sched);
 				f.Show();
 				blnReload = true;
 				m_LoadFlag = false;
-				lbnRefresh = true;
+				blnRefresh = true;
 			}
 		}
 
@@ -432,14 +432,14 @@ namespace Personal_Touch
 
 				////////Compute Total////////
 				txtTotal.Text = "";
-				Double lWkTtl = 0;
+				Double dblTotal = 0;
 				
 				foreach(DataRow TotalRow in ExpenseTable.Rows)
 				{
-					lWkTtl = lWkTtl + Convert.ToDouble( TotalRow[2] );
+					dblTotal = dblTotal + Convert.ToDouble( TotalRow[2] );
 				}
 
-				txtTotal.Text = lWkTtl.ToString("C");
+				txtTotal.Text = dblTotal.ToString("C");
 				
 			}
 			else
@@ -476,14 +476,14 @@ namespace Personal_Touch
 
 			////////Compute Total////////
 			txtTotal.Text = "";
-			Double lWkTtl = 0;
+			Double dblTotal = 0;
 				
 			foreach(DataRow TotalRow in ExpenseTable.Rows)
 			{
-				lWkTtl = lWkTtl + Convert.ToDouble( TotalRow[2] );
+				dblTotal = dblTotal + Convert.ToDouble( TotalRow[2] );
 			}
 
-			txtTotal.Text = lWkTtl.ToString("C");
+			txtTotal.Text = dblTotal.ToString("C");
 		}
 
 		private void radioPayments_CheckedChanged(object sender, System.EventArgs e)
@@ -679,7 +679,7 @@ namespace Personal_Touch
 							m_Debt = Convert.ToString( Current["Debt"] );
 							m_Amt = Convert.ToString( Current[2]);
 							m_Bal = Convert.ToString( Current["Balance"]);
-							m_Not = Convert.ToString( Current[3]);
+							m_Note = Convert.ToString( Current[3]);
 							m_Dte1 = Convert.ToString( Current["DueDate1"]);
 							m_Dte2 = Convert.ToString( Current["DueDate2"]);
 							m_FinType = Convert.ToString( Current["FinanceType"]);
@@ -710,10 +710,10 @@ namespace Personal_Touch
 
 		private void frmExpSingleton_GotFocus(object sender, System.EventArgs e)
 		{
-			if (lbnRefresh)
+			if (blnRefresh)
 			{
 				GetParams();
-				lbnRefresh = false;
+				blnRefresh = false;
 			}
 		}
 
@@ -751,25 +751,25 @@ namespace Personal_Touch
 			GetEditItem();
 			if (!m_NoneAvailable)
 			{
-				string Text = "";
+				string strMessage = "";
 
-				Text = "Debtor:   " + m_Debt;
-				lstDetails.Items.Add(Text);
+				strMessage = "Debtor:   " + m_Debt;
+				lstDetails.Items.Add(strMessage);
 				lstDetails.Items.Add("");
-				Text = "Amount Due:          " + m_Amt;
-				lstDetails.Items.Add(Text);
-				Text = "Balance:                 " + m_Bal;
-				lstDetails.Items.Add(Text);
-				Text = "Note:                     " + m_Not;
-				lstDetails.Items.Add(Text);
-				Text = "1st Due Date:         " + m_Dte1;
-				lstDetails.Items.Add(Text);
-				Text = "2nd Due Date:         " + m_Dte2;
-				lstDetails.Items.Add(Text);
-				Text = "Debt Type:             " + m_FinType;
-				lstDetails.Items.Add(Text);
-				Text = "Payment Schedule:  " + m_Sched;
-				lstDetails.Items.Add(Text);
+				strMessage = "Amount Due:          " + m_Amt;
+				lstDetails.Items.Add(strMessage);
+				strMessage = "Balance:                 " + m_Bal;
+				lstDetails.Items.Add(strMessage);
+				strMessage = "Note:                     " + m_Note;
+				lstDetails.Items.Add(strMessage);
+				strMessage = "1st Due Date:         " + m_Dte1;
+				lstDetails.Items.Add(strMessage);
+				strMessage = "2nd Due Date:         " + m_Dte2;
+				lstDetails.Items.Add(strMessage);
+				strMessage = "Debt Type:             " + m_FinType;
+				lstDetails.Items.Add(strMessage);
+				strMessage = "Payment Schedule:  " + m_Sched;
+				lstDetails.Items.Add(strMessage);
 			}
 		}
 

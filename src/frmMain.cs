@@ -170,7 +170,7 @@ namespace Personal_Touch
 			this.btnReturnToOptions.Size = new System.Drawing.Size(152, 24);
 			this.btnReturnToOptions.Text = "Return To Program Options";
 			this.btnReturnToOptions.Visible = false;
-			this.btnReturnToOptions.Click += new System.EventHandler(this.button2_Click);
+			this.btnReturnToOptions.Click += new System.EventHandler(this.btnReturnToOptions_Click);
 			// 
 			// frmMain
 			// 
@@ -440,7 +440,7 @@ namespace Personal_Touch
 			btnReturnToOptions.Visible = true;
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void btnReturnToOptions_Click(object sender, System.EventArgs e)
 		{
 			labelAbout.Visible = false;
 			btnReturnToOptions.Visible = false;

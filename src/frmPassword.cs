@@ -16,7 +16,7 @@ namespace Personal_Touch
 			private System.Windows.Forms.DataGrid dataGrid1;
 			private System.Windows.Forms.TextBox txtSearch;
 			private System.Windows.Forms.Label lblSearch;
-			private System.Windows.Forms.Button button1btnSearch;
+			private System.Windows.Forms.Button btnSearch;
 			private System.Windows.Forms.MenuItem menuItem1;
 			private System.Windows.Forms.MenuItem menuItem4;
 			private System.Windows.Forms.MenuItem menuItem5;
@@ -53,7 +53,7 @@ namespace Personal_Touch
 			private System.Windows.Forms.ListBox lstDetails;
 			private System.Windows.Forms.Button button1;
 			private System.Windows.Forms.MenuItem menuItem11;
-			private System.Windows.Forms.Form frmAddEditDospose;
+			private System.Windows.Forms.Form frmAddEditDispose;
 		#endregion
 
 		#region Construct And Destruct
@@ -100,7 +100,7 @@ namespace Personal_Touch
 				this.dataGrid1 = new System.Windows.Forms.DataGrid();
 				this.txtSearch = new System.Windows.Forms.TextBox();
 				this.lblSearch = new System.Windows.Forms.Label();
-				this.button1btnSearch = new System.Windows.Forms.Button();
+				this.btnSearch = new System.Windows.Forms.Button();
 				this.panel1 = new System.Windows.Forms.Panel();
 				this.lstDetails = new System.Windows.Forms.ListBox();
 				this.button1 = new System.Windows.Forms.Button();
@@ -157,12 +157,12 @@ namespace Personal_Touch
 				this.lblSearch.Location = new System.Drawing.Point(10, 4);
 				this.lblSearch.Size = new System.Drawing.Size(184, 16);
 				this.lblSearch.Text = "Search for a Password Provider";
-				// button1btnSearch
-				this.button1btnSearch.Location = new System.Drawing.Point(200, 20);
-				this.button1btnSearch.Size = new System.Drawing.Size(32, 22);
-				this.button1btnSearch.Text = "GO";
-				this.button1btnSearch.Visible = false;
-				this.button1btnSearch.Click += new System.EventHandler(this.button1btnSearch_Click);
+				// btnSearch
+				this.btnSearch.Location = new System.Drawing.Point(200, 20);
+				this.btnSearch.Size = new System.Drawing.Size(32, 22);
+				this.btnSearch.Text = "GO";
+				this.btnSearch.Visible = false;
+				this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
 				// panel1
 				this.panel1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
 				this.panel1.Controls.Add(this.lstDetails);
@@ -183,7 +183,7 @@ namespace Personal_Touch
 				this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
 				this.ControlBox = false;
 				this.Controls.Add(this.panel1);
-				this.Controls.Add(this.button1btnSearch);
+				this.Controls.Add(this.btnSearch);
 				this.Controls.Add(this.lblSearch);
 				this.Controls.Add(this.txtSearch);
 				this.Controls.Add(this.dataGrid1);
@@ -252,7 +252,7 @@ namespace Personal_Touch
 					}
 					else if(m_ShowMoreWindows == true)
 					{
-						frmAddEditDospose = frmAddEditPassSingleton.GetInstance("Add");
+						frmAddEditDispose = frmAddEditPassSingleton.GetInstance("Add");
 						frmAddEditPass.Show();
 						this.Hide();
 					}
@@ -280,7 +280,7 @@ namespace Personal_Touch
 				{
 					try
 					{
-						int PassCols  = System.Convert.ToInt32(dataGrid1.CurrentCell.RowNumber);
+						int PassRow  = System.Convert.ToInt32(dataGrid1.CurrentCell.RowNumber);
 
 						//Local Variables
 						int counter = 0;
@@ -294,7 +294,7 @@ namespace Personal_Touch
 
 						foreach(DataRow ITMrow in PassTable.Rows)
 						{
-							if(PassCols == counter)
+							if(PassRow == counter)
 							{
 								//Positions The Cursor At The Correct Item After Query Is Returned.
 								PassID = System.Convert.ToInt32(ITMrow["ID"]);
@@ -465,7 +465,7 @@ namespace Personal_Touch
 
 			}
 
-			private void button1btnSearch_Click(object sender, System.EventArgs e)
+			private void btnSearch_Click(object sender, System.EventArgs e)
 			{
 			}
 

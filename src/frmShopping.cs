@@ -19,7 +19,7 @@ namespace Personal_Touch
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnAdd;
 		private System.Windows.Forms.ComboBox cmbCategory;
 		private System.Windows.Forms.ComboBox cmbItem;
 		private System.Windows.Forms.ComboBox cmbSize;
@@ -104,7 +104,7 @@ namespace Personal_Touch
 			this.label4 = new System.Windows.Forms.Label();
 			this.txtDescr = new System.Windows.Forms.TextBox();
 			this.label5 = new System.Windows.Forms.Label();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnAdd = new System.Windows.Forms.Button();
 			this.btnUpdate = new System.Windows.Forms.Button();
 			this.btnDelete = new System.Windows.Forms.Button();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
@@ -153,10 +153,10 @@ namespace Personal_Touch
 			this.label5.Location = new System.Drawing.Point(144, 152);
 			this.label5.Size = new System.Drawing.Size(80, 16);
 			this.label5.Text = "Description";
-			this.button1.Location = new System.Drawing.Point(8, 200);
-			this.button1.Size = new System.Drawing.Size(64, 24);
-			this.button1.Text = "Add";
-			this.button1.Click += new System.EventHandler(this.btnSave);
+			this.btnAdd.Location = new System.Drawing.Point(8, 200);
+			this.btnAdd.Size = new System.Drawing.Size(64, 24);
+			this.btnAdd.Text = "Add";
+			this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
 			this.btnUpdate.Location = new System.Drawing.Point(88, 200);
 			this.btnUpdate.Size = new System.Drawing.Size(64, 24);
 			this.btnUpdate.Text = "Update";
@@ -186,7 +186,7 @@ namespace Personal_Touch
 			this.menuItem3.MenuItems.Add(this.menuItem6);
 			this.menuItem3.Text = "&Options";
 			this.menuItem4.Text = "&Add To List";
-			this.menuItem4.Click += new System.EventHandler(this.btnSave);
+			this.menuItem4.Click += new System.EventHandler(this.btnAdd_Click);
 			this.menuItem7.Text = "&Clear List";
 			this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
 			this.menuItem8.Text = "Delete Checked &Items";
@@ -218,7 +218,7 @@ namespace Personal_Touch
 			this.Controls.Add(this.listView1);
 			this.Controls.Add(this.btnDelete);
 			this.Controls.Add(this.btnUpdate);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.btnAdd);
 			this.Controls.Add(this.label5);
 			this.Controls.Add(this.txtDescr);
 			this.Controls.Add(this.label4);
@@ -428,7 +428,7 @@ namespace Personal_Touch
 
 		}
 
-		private void btnSave(object sender, System.EventArgs e)
+		private void btnAdd_Click(object sender, System.EventArgs e)
 		{
 			if(cmbCategory.Text!="View All")
 			{

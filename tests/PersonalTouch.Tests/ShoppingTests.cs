@@ -28,7 +28,7 @@ namespace PersonalTouch.Tests
 			Choose("cmbCategory", category);
 			Choose("cmbItem", item);
 			Choose("cmbSize", size);
-			Ui.Click(shopping, "button1");
+			Ui.Click(shopping, "btnAdd");
 		}
 
 		private ListView List
@@ -57,7 +57,7 @@ namespace PersonalTouch.Tests
 		{
 			Ui.Start("radioShoppingList");
 			shopping = Ui.Open<frmShoppingSingleton>();
-			Ui.Click(shopping, "button1");
+			Ui.Click(shopping, "btnAdd");
 			Assert.Equal("Please select a Category other than 'View All'", ui.Messages.Single());
 			Assert.Empty(Stored());
 
