@@ -263,7 +263,7 @@ using System.Data.SqlServerCe;
 			this.cmbDays.Size = new System.Drawing.Size(112, 22);
 			this.cmbDays.Visible = false;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte) (128)), ((System.Byte) (128)), ((System.Byte) (255)));
+			this.BackColor = System.Drawing.Color.FromArgb(128, 128, 255);
 			this.ControlBox = false;
 			this.Controls.Add(this.cmbDays);
 			this.Controls.Add(this.button1);
@@ -676,12 +676,12 @@ using System.Data.SqlServerCe;
 					}
 					else
 					{
-						strDte1 = txtDate1.Text.ToString().Trim();
+						strDte1 = txtDate1.Text.Trim();
 					}
 				}
 				if (txtDate2.Visible)
 				{
-					strDte2 = txtDate2.Text.ToString().Trim();
+					strDte2 = txtDate2.Text.Trim();
 				}
 								
 				if (blnValid == true)
@@ -732,13 +732,13 @@ using System.Data.SqlServerCe;
 							{
 								if (cmbDays.Visible == false)
 								{ 
-									System.Convert.ToDateTime(txtDate1.Text.ToString().Trim());
+									System.Convert.ToDateTime(txtDate1.Text.Trim());
 								} 
 								clsData.DueDate1 = strDte1;
 							}
 							if (txtDate2.Visible) 
 							{
-								System.Convert.ToDateTime(txtDate2.Text.ToString().Trim());
+								System.Convert.ToDateTime(txtDate2.Text.Trim());
 								clsData.DueDate2 = strDte2;
 							}
 							clsData.SaveData("Expense", m_OperationType);

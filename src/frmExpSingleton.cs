@@ -417,7 +417,7 @@ namespace Personal_Touch
 				{
 					ts.GridColumnStyles.Clear();
 					dataGrid1.TableStyles.Remove(ts);
-					ts.MappingName.Remove(0, Convert.ToInt32(ts.MappingName.Length));
+					ts.MappingName.Remove(0, ts.MappingName.Length);
 						
 				}
 
@@ -462,7 +462,7 @@ namespace Personal_Touch
 			{
 				ts.GridColumnStyles.Clear();
 				dataGrid1.TableStyles.Remove(ts);
-				ts.MappingName.Remove(0, Convert.ToInt32(ts.MappingName.Length));
+				ts.MappingName.Remove(0, ts.MappingName.Length);
 						
 			}
 
@@ -661,7 +661,7 @@ namespace Personal_Touch
 		{
 			try
 			{
-				int Row = Convert.ToInt32(dataGrid1.CurrentCell.RowNumber);
+				int Row = dataGrid1.CurrentCell.RowNumber;
 				int cnt = 0;
 
 				if (ExpenseTable.Rows.Count == 0)

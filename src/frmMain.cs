@@ -175,7 +175,7 @@ namespace Personal_Touch
 			// frmMain
 			// 
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
+			this.BackColor = System.Drawing.Color.FromArgb(128, 128, 255);
 			this.Controls.Add(this.btnReturnToOptions);
 			this.Controls.Add(this.labelAbout);
 			this.Controls.Add(this.button1);

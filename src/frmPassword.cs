@@ -53,7 +53,6 @@ namespace Personal_Touch
 			private System.Windows.Forms.ListBox lstDetails;
 			private System.Windows.Forms.Button button1;
 			private System.Windows.Forms.MenuItem menuItem11;
-			private System.Windows.Forms.Form frmAddEditDispose;
 		#endregion
 
 		#region Construct And Destruct
@@ -164,7 +163,7 @@ namespace Personal_Touch
 				this.btnSearch.Visible = false;
 				this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
 				// panel1
-				this.panel1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+				this.panel1.BackColor = System.Drawing.Color.FromArgb(0, 0, 192);
 				this.panel1.Controls.Add(this.lstDetails);
 				this.panel1.Controls.Add(this.button1);
 				this.panel1.Location = new System.Drawing.Point(8, 6);
@@ -180,7 +179,7 @@ namespace Personal_Touch
 				this.button1.Click += new System.EventHandler(this.button1_Click);
 				// frmPassword
 				this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-				this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
+				this.BackColor = System.Drawing.Color.FromArgb(128, 128, 255);
 				this.ControlBox = false;
 				this.Controls.Add(this.panel1);
 				this.Controls.Add(this.btnSearch);
@@ -252,7 +251,7 @@ namespace Personal_Touch
 					}
 					else if(m_ShowMoreWindows == true)
 					{
-						frmAddEditDispose = frmAddEditPassSingleton.GetInstance("Add");
+						frmAddEditPassSingleton.GetInstance("Add");
 						frmAddEditPass.Show();
 						this.Hide();
 					}
@@ -280,7 +279,7 @@ namespace Personal_Touch
 				{
 					try
 					{
-						int PassRow  = System.Convert.ToInt32(dataGrid1.CurrentCell.RowNumber);
+						int PassRow  = dataGrid1.CurrentCell.RowNumber;
 
 						//Local Variables
 						int counter = 0;
@@ -354,7 +353,7 @@ namespace Personal_Touch
 
 				try
 				{
-					int RecVal = System.Convert.ToInt32(dataGrid1.CurrentCell.RowNumber);
+					int RecVal = dataGrid1.CurrentCell.RowNumber;
 
 					//Local Variables
 					int counter = 0;
@@ -567,7 +566,7 @@ namespace Personal_Touch
 			{
 				try
 				{
-					int EditRow  = System.Convert.ToInt32(dataGrid1.CurrentCell.RowNumber);
+					int EditRow  = dataGrid1.CurrentCell.RowNumber;
 
 					if(PassTable.Rows.Count == 0)
 					{
@@ -575,7 +574,7 @@ namespace Personal_Touch
 						throw new System.NullReferenceException();
 					}
 					//Select Records To Fill Where Items
-					string PassFilter = "ID = '" + ItemOrder[EditRow].ToString() + "'";
+					string PassFilter = "ID = '" + ItemOrder[EditRow] + "'";
 					DataRow[] PassaRow = PassTable.Select(PassFilter);
 				
 

@@ -37,7 +37,7 @@ namespace Personal_Touch
 			this.lblProgress.Size = new System.Drawing.Size(208, 48);
 			this.lblProgress.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
+			this.BackColor = System.Drawing.Color.FromArgb(128, 128, 255);
 			this.ClientSize = new System.Drawing.Size(234, 73);
 			this.ControlBox = false;
 			this.Controls.Add(this.lblProgress);

@@ -262,9 +262,7 @@ namespace Personal_Touch
 			clsData.CreateDB	();
 			
 			clsShop				= ShoppingList.GetInstance();	
-			DataSet shopSetTemp	= clsShop.ReadDefaults();
-
-			return shopSetTemp;
+			return clsShop.ReadDefaults();
 		}
 
 		private void GetList(DataSet ShopSet)
@@ -272,7 +270,6 @@ namespace Personal_Touch
 			string				strCategoryName="";
 			string				strFoodGroup="";
 			string				strItem="";
-			DataSet				shopSetTemp = new DataSet();
 			
 			DataTable InitialShopTable	= ShopSet.Tables["Default"];
 			foreach(DataRow presRow in InitialShopTable.Rows)
@@ -464,9 +461,6 @@ namespace Personal_Touch
 			try
 			{
 				int		intItem		= listView1.FocusedItem.Index;
-				
-				string	strItem		= intItem.ToString();
-				int		intTry		= int.Parse(strItem);
 
 				int		intCurrID	= System.Convert.ToInt32(this.ShopArray[intItem]);
 				
@@ -759,7 +753,6 @@ namespace Personal_Touch
 			{
 				return;
 			}
-			int intValue = e.Index;
 			this.blnCheckOn=true;
 
 			if(e.CurrentValue==CheckState.Unchecked)
@@ -770,7 +763,7 @@ namespace Personal_Touch
 			{
 				val = 0;
 			}
-				UpdateItem(intValue,val);
+				UpdateItem(e.Index,val);
 
 				ReverseEngineerItem(e.Index);
 			
@@ -803,8 +796,7 @@ namespace Personal_Touch
 		private string GetCategoryName(int ID)
 		{
 			string strReturn="";
-			int intID = ID;
-			switch (intID)
+			switch (ID)
 			{
 				case 1:
 					strReturn="Clothing";

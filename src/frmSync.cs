@@ -59,7 +59,7 @@ namespace Personal_Touch
 			this.btnClose.Text = "Close";
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte) (128)), ((System.Byte) (128)), ((System.Byte) (255)));
+			this.BackColor = System.Drawing.Color.FromArgb(128, 128, 255);
 			this.ControlBox = false;
 			this.Controls.Add(this.btnClose);
 			this.Controls.Add(this.btnPull);
