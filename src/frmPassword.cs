@@ -77,7 +77,7 @@ namespace Personal_Touch
 			}
 		#endregion
 
-		#region Web Form Designer generated code
+		#region Windows Form Designer generated code
 			/// <summary>
 			/// Required method for Designer support - do not modify
 			/// the contents of this method with the code editor.

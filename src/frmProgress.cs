@@ -14,7 +14,7 @@ namespace Personal_Touch
 
 		public frmProgress()
 		{
-			//Required for Web Form Designer support.
+			//Required for Windows Form Designer support.
 			InitializeComponent();
 		}
 
@@ -23,7 +23,7 @@ namespace Personal_Touch
 				base.Dispose( disposing );
 		}
 
-		#region Web Form Designer generated code
+		#region Windows Form Designer generated code
 		/// <summary>
 		/// Required method for Designer support - do not modify
 		/// the contents of this method with the code editor.
